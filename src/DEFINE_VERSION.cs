@@ -5,8 +5,6 @@ using ConnectServerVEMIS;
 using System.Reflection;
 using System.Security.Permissions;
 using System.Data;
-using DevExpress.LookAndFeel;
-using DevExpress.Skins;
 using System.Resources;
 
 namespace VersionChecking

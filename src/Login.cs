@@ -111,7 +111,7 @@ namespace VersionChecking
                             textBox_Login_Username.Text = _temp.Username;
                             textBox_Login_Password.Text = _temp.Password;
                             checkEdit_AutomatedLogin.Checked = true;
-                            bool _bSucessful = LOGIN();
+                            button_ENTER_Click(sender, e);
                             break;
                         }
                         else if (_temp.RememberAccount == true && _temp.AutomatedLogin == false)
