@@ -63,7 +63,7 @@ namespace SqlServer
                 while ((message = ReadMessage(out type)) != null)
                     Send(Handle(type, message));
             }
-            catch (Exception e) when (e is IOException || e is EndOfStreamException)
+            catch (IOException)
             {
             }
             finally
