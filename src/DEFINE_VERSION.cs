@@ -268,12 +268,13 @@ namespace VersionChecking
         /// <returns></returns>
         private static string GetDatabaseVersion(string strDatabaseID)
         {
+            SqlConnection DB = null;
             try
             {
                 string result = "1.0.0";
                 string connectionFilename = GetConnectionFilename(strDatabaseID);
                 string strConnectCSDL = new StringConnectServerVEMIS(connectionFilename).StringConnect;
-                SqlConnection DB = new SqlConnection(strConnectCSDL);
+                DB = new SqlConnection(strConnectCSDL);
                 #region select distinct version from database
                 string sqlGetDatabaseVersion = "Select * from Version";
                 DataTable dtbl_DBVersion = new DataTable("LOADDATA");
@@ -304,6 +305,8 @@ namespace VersionChecking
             }
             catch (Exception)
             {
+                if (DB != null)
+                    DB.Close();
                 MessageBoxStyle.MessageBoxStyle_Ok fPOPMessage = new MessageBoxStyle.MessageBoxStyle_Ok("Lỗi", "Không tìm thấy version của CSDL", "Hãy kiểm tra lại kết nối tới máy chủ CSDL hoặc cập nhật CSDL trước khi chạy chương trình.");
                 fPOPMessage.ShowDialog();
                 return null;

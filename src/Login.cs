@@ -231,6 +231,7 @@ namespace VersionChecking
                     Class_Account indexTemp = index;
                     indexTemp.AutomatedLogin = false;
                     indexTemp.RememberAccount = false;
+                    indexTemp.Password = "";
                 }
                 for (int i = 0; i < ListAccountsLogin.Count; i++)
                 {
@@ -247,7 +248,9 @@ namespace VersionChecking
             }
             _Account.AutomatedLogin = checkEdit_AutomatedLogin.Checked;
             _Account.RememberAccount = checkEdit_RememberAccount.Checked;
-            ListAccountsLogin.Add(_Account);
+            //Chi luu mat khau khi nho tai khoan
+            ListAccountsLogin.Add(new Class_Account { Username = _Account.Username, Password = _Account.RememberAccount ? _Account.Password : "",
+                RememberAccount = _Account.RememberAccount, AutomatedLogin = _Account.AutomatedLogin });
             dbc.ObjectToFile(ListAccountsLogin, DEFINE_VERSION.FOLDER + "Login.obj");
             //Load lai du lieu vao dataAutocomplete 
             textBox_Login_Username.AutoCompleteCustomSource.Clear();

@@ -136,6 +136,25 @@ namespace Tests
         }
 
         [Fact]
+        public void PasswordIsWrittenOnlyWhileItsAccountIsRemembered()
+        {
+            Ui.Run(Ui.NewLogin(), l =>
+            {
+                Ui.Type(l, "t_admin", "secret", true);
+                Ui.ClickEnter(l);
+            });
+            Assert.Contains("secret", File.ReadAllText(LoginFile));
+            Ui.Run(Ui.NewLogin(), l =>
+            {
+                Ui.Type(l, "t_user", "secret");
+                Ui.ClickEnter(l);
+            });
+            string written = File.ReadAllText(LoginFile);
+            Assert.Contains("t_admin", written);
+            Assert.DoesNotContain("secret", written);
+        }
+
+        [Fact]
         public void UnreadableRememberedAccountsAreLoggedAndTheDialogOpensEmpty()
         {
             File.WriteAllText(LoginFile, "not a list of accounts");
