@@ -147,13 +147,11 @@ namespace VersionChecking
 
         private static String GetModuleVersion(Assembly asModule)
         {
-            AssemblyName GetName = asModule.GetName();
-            return GetName.Version.ToString();
+            return asModule.GetName().Version.ToString();
         }
         private static string GetModuleName(Assembly asModule)
         {
-            AssemblyName GetName = asModule.GetName();
-            return GetName.Name.ToString();
+            return asModule.GetName().Name;
         }
         /// <summary>
         /// Hàm lấy tên CSDL tương ứng

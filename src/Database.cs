@@ -4,7 +4,6 @@ using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using ConnectServerVEMIS;
 using System.Windows.Forms;
-using System.Linq;
 
 namespace VersionChecking
 {
@@ -48,8 +47,6 @@ namespace VersionChecking
         {
             this.Con = new System.Data.SqlClient.SqlConnection();
             this.Com = new System.Data.SqlClient.SqlCommand();
-
-            DatabaseTransport objOBJ = new DatabaseTransport();
 
             StringConnectServerVEMIS objStrConnectServerVEMIS = new StringConnectServerVEMIS(DEFINE_VERSION.FILE_VEMIS_LAUNCHER);
             this.StringConnect = objStrConnectServerVEMIS.StringConnect;
@@ -259,7 +256,7 @@ namespace VersionChecking
                 f_Format.Serialize(f_Memory, _Object);
                 byte[] f_MemoryArray = f_Memory.ToArray();
                 FileStream f_FileStream = new FileStream(_FileName, FileMode.Create, FileAccess.Write);
-                f_FileStream.Write(f_MemoryArray.ToArray(), 0, f_MemoryArray.Length);
+                f_FileStream.Write(f_MemoryArray, 0, f_MemoryArray.Length);
                 f_FileStream.Close();
                 f_Memory.Close();
                 f_Memory.Dispose();

@@ -78,7 +78,7 @@ namespace VersionChecking
             }
             else
             {
-                m_strUsername = textBox_Login_Username.Text.ToString().Trim();
+                m_strUsername = textBox_Login_Username.Text.Trim();
                 Close();
             }
         }
@@ -97,31 +97,29 @@ namespace VersionChecking
                 ListAccountsLogin = (List<Class_Account>)dbtran.FileToObject(DEFINE_VERSION.FOLDER + "Login.obj");
                 if (!ListAccountsLogin.Equals(null))
                 {
-                    foreach (Class_Account index in ListAccountsLogin)
+                    foreach (Class_Account account in ListAccountsLogin)
                     {
-                        Class_Account _temp = index;
-                        textBox_Login_Username.AutoCompleteCustomSource.Add(_temp.Username);
+                        textBox_Login_Username.AutoCompleteCustomSource.Add(account.Username);
                     }
-                    foreach (Class_Account index in ListAccountsLogin)
+                    foreach (Class_Account account in ListAccountsLogin)
                     {
-                        Class_Account _temp = index;
-                        if (_temp.RememberAccount == true && _temp.AutomatedLogin == true)
+                        if (account.RememberAccount == true && account.AutomatedLogin == true)
                         {
                             checkEdit_RememberAccount.Checked = true;
-                            textBox_Login_Username.Text = _temp.Username;
-                            textBox_Login_Password.Text = _temp.Password;
+                            textBox_Login_Username.Text = account.Username;
+                            textBox_Login_Password.Text = account.Password;
                             checkEdit_AutomatedLogin.Checked = true;
                             button_ENTER_Click(sender, e);
                             break;
                         }
-                        else if (_temp.RememberAccount == true && _temp.AutomatedLogin == false)
+                        else if (account.RememberAccount == true && account.AutomatedLogin == false)
                         {
                             checkEdit_RememberAccount.Checked = true;
-                            textBox_Login_Username.Text = _temp.Username;
-                            textBox_Login_Password.Text = _temp.Password;
+                            textBox_Login_Username.Text = account.Username;
+                            textBox_Login_Password.Text = account.Password;
                             break;
                         }
-                        else if (_temp.RememberAccount == false && _temp.AutomatedLogin == true)
+                        else if (account.RememberAccount == false && account.AutomatedLogin == true)
                         {
                             checkEdit_AutomatedLogin.Checked = true;
                             break;
@@ -226,12 +224,11 @@ namespace VersionChecking
 
             if (ListAccountsLogin != null)
             {
-                foreach (Class_Account index in ListAccountsLogin)
+                foreach (Class_Account account in ListAccountsLogin)
                 {
-                    Class_Account indexTemp = index;
-                    indexTemp.AutomatedLogin = false;
-                    indexTemp.RememberAccount = false;
-                    indexTemp.Password = "";
+                    account.AutomatedLogin = false;
+                    account.RememberAccount = false;
+                    account.Password = "";
                 }
                 for (int i = 0; i < ListAccountsLogin.Count; i++)
                 {
@@ -254,10 +251,9 @@ namespace VersionChecking
             dbc.ObjectToFile(ListAccountsLogin, DEFINE_VERSION.FOLDER + "Login.obj");
             //Load lai du lieu vao dataAutocomplete 
             textBox_Login_Username.AutoCompleteCustomSource.Clear();
-            foreach (Class_Account index in ListAccountsLogin)
+            foreach (Class_Account account in ListAccountsLogin)
             {
-                Class_Account temp = index;
-                textBox_Login_Username.AutoCompleteCustomSource.Add(temp.Username);
+                textBox_Login_Username.AutoCompleteCustomSource.Add(account.Username);
             }
         }
         /// <summary>
