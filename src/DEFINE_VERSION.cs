@@ -120,11 +120,11 @@ namespace VersionChecking
             strWarning += "CSDL " + databaseName + ":\t version " + databaseVersion+"\n";
             #endregion
 
-            int set = moduleVersion.CompareTo(CSDL_Version);
+            int versionComparison = moduleVersion.CompareTo(CSDL_Version);
             string _Caption = "Version của phân hệ và CSDL tương ứng khác nhau.\nBạn muốn tiếp tục chạy chương trình?";
-            if (set != 0)
+            if (versionComparison != 0)
             {
-                if (set > 0)
+                if (versionComparison > 0)
                 {
                     strWarning += "CSDL cũ hơn chương trình. Bạn cần cập nhật CSDL cho tương thích với những tính năng mới có trong phiên bản này của phân hệ chương trình.\n";
                 }
