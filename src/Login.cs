@@ -94,7 +94,7 @@ namespace VersionChecking
         {
             try
             {
-                ListAccountsLogin = (List<Class_Account>)dbtran.FileToObject(DEFINE_VERSION.FOLDER + "Login.obj");
+                ListAccountsLogin = (List<Class_Account>)dbtran.FileToObject(DEFINE_VERSION.FOLDER + DEFINE_VERSION.__FileLBJ);
                 if (!ListAccountsLogin.Equals(null))
                 {
                     foreach (Class_Account account in ListAccountsLogin)
@@ -248,7 +248,7 @@ namespace VersionChecking
             //Chi luu mat khau khi nho tai khoan
             ListAccountsLogin.Add(new Class_Account { Username = _Account.Username, Password = _Account.RememberAccount ? _Account.Password : "",
                 RememberAccount = _Account.RememberAccount, AutomatedLogin = _Account.AutomatedLogin });
-            dbc.ObjectToFile(ListAccountsLogin, DEFINE_VERSION.FOLDER + "Login.obj");
+            dbc.ObjectToFile(ListAccountsLogin, DEFINE_VERSION.FOLDER + DEFINE_VERSION.__FileLBJ);
             //Load lai du lieu vao dataAutocomplete 
             textBox_Login_Username.AutoCompleteCustomSource.Clear();
             foreach (Class_Account account in ListAccountsLogin)
