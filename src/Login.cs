@@ -50,14 +50,14 @@ namespace VersionChecking
             {
                 if (strArgs[2] == "AlsaVan_VEMIS")
                 {
-                    string message1 = "Đúng phân quyền - Chương trình được phép tiếp tục.\n";
-                    string message2 = "\nUsername: " + strArgs[0];
-                    message2 += "\nEncrypted password: " + strArgs[1];
-                    MessageBoxStyle.MessageBoxStyle_Ok MessageBox1 = new MessageBoxStyle.MessageBoxStyle_Ok(
+                    string caption = "Đúng phân quyền - Chương trình được phép tiếp tục.\n";
+                    string message = "\nUsername: " + strArgs[0];
+                    message += "\nEncrypted password: " + strArgs[1];
+                    MessageBoxStyle.MessageBoxStyle_Ok popupMes = new MessageBoxStyle.MessageBoxStyle_Ok(
                         "Thông báo",
-                        message1,
-                        message2);
-                    MessageBox1.ShowDialog();
+                        caption,
+                        message);
+                    popupMes.ShowDialog();
 
                     bAuthentication = true;
                 }
